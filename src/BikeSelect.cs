@@ -72,8 +72,8 @@ public class BikeSelect : MonoBehaviour
 			PlayerPrefs.SetInt("AplliedBodyMat" + currentID.ToString(), 0);
 		}	
 
-        calculateprogreebars();
 		currentID = PlayerPrefs.GetInt("CurrentBike");
+        calculateprogreebars();
         mainMenu = FindObjectOfType<MainMenu>();
         // Hides the rim price image if the selected style is already owned for the loaded bike.
         if (PlayerPrefs.GetInt("RimPrice" + currentID.ToString() + _selectedRimIndex).Equals(4))
@@ -114,13 +114,13 @@ public class BikeSelect : MonoBehaviour
     }
     void Update()
     {
-        // Polls the rewardvdo flag each frame. A 1 grants 300 to the "coins" key and a 2 only
+        // Polls the rewardvdo flag each frame. A 1 grants 300 to the "Coins" key and a 2 only
         // clears the flag. Resetting the flag to 0 before adding the coins gives exactly one grant
         // per flag set.
         if (PlayerPrefs.GetInt("rewardvdo", 0) == 1)
         {
             PlayerPrefs.SetInt("rewardvdo", 0);
-            PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins", 0) + 300);
+            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + 300);
         }
         else if (PlayerPrefs.GetInt("rewardvdo", 0) == 2)
         {
@@ -426,7 +426,7 @@ public class BikeSelect : MonoBehaviour
 	{
 		if (!PlayerPrefs.HasKey("BodyPrice" + currentID.ToString() + selectedbodyIndex.ToString()))
 		{
-			PlayerPrefs.SetInt("Price" + currentID.ToString() + selectedbodyIndex.ToString(), 4);
+			PlayerPrefs.SetInt("BodyPrice" + currentID.ToString() + selectedbodyIndex.ToString(), 4);
 		}
 		if (PlayerPrefs.GetInt("Bike" + currentID.ToString()) == 4)
 		{
@@ -903,11 +903,11 @@ public void rim()
             futer.SetActive(true);
             if (bodypanel.activeSelf)
             {
-                bodypanel.SetActive(true);
+                bodypanel.SetActive(false);
             }
             if (rimpanel.activeSelf)
             {
-                rimpanel.SetActive(true);
+                rimpanel.SetActive(false);
             }
         }
 		bodypriceImage.SetActive (false);
@@ -1060,10 +1060,10 @@ public void rim()
                 }
                 else if (val == 2)
                 {
-                    if (PlayerPrefs.GetFloat("Vehbreak2", 8000) <= 10000)
+                    if (PlayerPrefs.GetFloat("Vehbreak2", 7000) <= 10000)
                     {
-                        PlayerPrefs.SetFloat("Vehbreak2", PlayerPrefs.GetFloat("Vehbreak2", 8000) + 1000);
-                        valbreak = PlayerPrefs.GetFloat("Vehbreak2", 8000);
+                        PlayerPrefs.SetFloat("Vehbreak2", PlayerPrefs.GetFloat("Vehbreak2", 7000) + 1000);
+                        valbreak = PlayerPrefs.GetFloat("Vehbreak2", 7000);
                         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) - 1400);
                     }
                 }
@@ -1110,10 +1110,10 @@ public void rim()
                 }
                 else if (val == 2)
                 {
-                    if (PlayerPrefs.GetFloat("Vehbreak3", 10000) <= 12000)
+                    if (PlayerPrefs.GetFloat("Vehbreak3", 8000) <= 12000)
                     {
-                        PlayerPrefs.SetFloat("Vehbreak3", PlayerPrefs.GetFloat("Vehbreak3", 10000) + 1000);
-                        valbreak = PlayerPrefs.GetFloat("Vehbreak3", 10000);
+                        PlayerPrefs.SetFloat("Vehbreak3", PlayerPrefs.GetFloat("Vehbreak3", 8000) + 1000);
+                        valbreak = PlayerPrefs.GetFloat("Vehbreak3", 8000);
                         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) - 1400);
                     }
                 }
@@ -1121,8 +1121,8 @@ public void rim()
                 {
                     if (PlayerPrefs.GetFloat("Vehhandling3", 23) <= 25)
                     {
-                        PlayerPrefs.SetFloat("Vehhandling3", PlayerPrefs.GetFloat("Vehhandling3", 25) + 1);
-                        valhandling = PlayerPrefs.GetFloat("Vehhandling3", 25);
+                        PlayerPrefs.SetFloat("Vehhandling3", PlayerPrefs.GetFloat("Vehhandling3", 23) + 1);
+                        valhandling = PlayerPrefs.GetFloat("Vehhandling3", 23);
                         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) - 1600);
                     }
                 }
@@ -1164,10 +1164,10 @@ public void rim()
                 }
                 else if (val == 2)
                 {
-                    if (PlayerPrefs.GetFloat("Vehbreak4", 12000) <= 14000)
+                    if (PlayerPrefs.GetFloat("Vehbreak4", 10000) <= 14000)
                     {
-                        PlayerPrefs.SetFloat("Vehbreak4", PlayerPrefs.GetFloat("Vehbreak4", 12000) + 1000);
-                        valbreak = PlayerPrefs.GetFloat("Vehbreak4", 12000);
+                        PlayerPrefs.SetFloat("Vehbreak4", PlayerPrefs.GetFloat("Vehbreak4", 10000) + 1000);
+                        valbreak = PlayerPrefs.GetFloat("Vehbreak4", 10000);
                         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) - 1400);
                     }
                 }
@@ -1195,20 +1195,20 @@ public void rim()
                 print("cur5" + currentID);
                 if (val == 0)
                 {
-                    if (PlayerPrefs.GetFloat("Vehspeed5", 140) <= 160)
+                    if (PlayerPrefs.GetFloat("Vehspeed5", 160) <= 160)
                     {
-                        PlayerPrefs.SetFloat("Vehspeed5", PlayerPrefs.GetFloat("Vehspeed5", 140) + 20);
-                        valspeed = PlayerPrefs.GetFloat("Vehspeed5", 140);
+                        PlayerPrefs.SetFloat("Vehspeed5", PlayerPrefs.GetFloat("Vehspeed5", 160) + 20);
+                        valspeed = PlayerPrefs.GetFloat("Vehspeed5", 160);
                         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) - 1000);
 
                     }
                 }
                 else if (val == 1)
                 {
-                    if (PlayerPrefs.GetFloat("velengine5", 4000) <= 4500)
+                    if (PlayerPrefs.GetFloat("velengine5", 4500) <= 4500)
                     {
-                        PlayerPrefs.SetFloat("velengine5", PlayerPrefs.GetFloat("velengine5", 4000) + 250);
-                        valengine = PlayerPrefs.GetFloat("velengine5", 4000);
+                        PlayerPrefs.SetFloat("velengine5", PlayerPrefs.GetFloat("velengine5", 4500) + 250);
+                        valengine = PlayerPrefs.GetFloat("velengine5", 4500);
                         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) - 1200);
                     }
 
@@ -1224,10 +1224,10 @@ public void rim()
                 }
                 else if (val == 3)
                 {
-                    if (PlayerPrefs.GetFloat("Vehhandling5", 25) <= 30)
+                    if (PlayerPrefs.GetFloat("Vehhandling5", 30) <= 30)
                     {
-                        PlayerPrefs.SetFloat("Vehhandling5", PlayerPrefs.GetFloat("Vehhandling5", 25) + 2.5f);
-                        valhandling = PlayerPrefs.GetFloat("Vehhandling5", 25);
+                        PlayerPrefs.SetFloat("Vehhandling5", PlayerPrefs.GetFloat("Vehhandling5", 30) + 2.5f);
+                        valhandling = PlayerPrefs.GetFloat("Vehhandling5", 30);
                         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) - 1600);
                     }
                 }
