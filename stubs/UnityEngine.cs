@@ -184,12 +184,10 @@ namespace UnityEngine
 
     public struct Vector3
     {
-        public float x, y, z;
     }
 
     public struct Quaternion
     {
-        public float x, y, z, w;
     }
 
     /// <summary>
