@@ -979,7 +979,9 @@ public void rim()
     public void upgrade(int val)
     {
         print("New :" + val);
-        if (PlayerPrefs.GetInt("Coins", 0) >= 200)
+        // The player must hold the price of the chosen upgrade: 1000, 1200, 1400, 1600 or 2000
+        // for speed, engine, brakes, handling or nitro on bikes 0 to 4, and 200 on id 5.
+        if (PlayerPrefs.GetInt("Coins", 0) >= (currentID == 5 ? 200 : val == 4 ? 2000 : 1000 + 200 * val))
         {
             if (currentID == 0)
             {

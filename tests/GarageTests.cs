@@ -178,7 +178,7 @@ public class GarageTests
         Assert.Equal(4750, PlayerPrefs.GetFloat("velengine5"));
         Assert.Equal(1800, PlayerPrefs.GetInt("Coins"));
 
-        PlayerPrefs.SetInt("Coins", 100);
+        PlayerPrefs.SetInt("Coins", 1500);
         garage.upgrade(3);
         Assert.False(PlayerPrefs.HasKey("Vehhandling5"));
     }
