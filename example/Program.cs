@@ -49,7 +49,7 @@ public static class GarageScene
     {
         foreach (var old in Object.FindObjectsOfType<GameObject>())
         {
-            Object.Destroy(old);
+            Object.DestroyImmediate(old);
         }
         // Made first, so that in each frame the menu's total shows what BikeSelect.Update changed.
         var garageObject = new GameObject("Garage");
@@ -118,7 +118,8 @@ public static class GarageScene
     }
 
     /// <summary>
-    /// Sends the engine's message, such as Start or Update, to every live object's behaviours.
+    /// Sends the engine's message, such as Start or Update, to every live object's behaviours, then
+    /// ends the frame.
     /// </summary>
     public static void Frame(string message)
     {
@@ -126,6 +127,7 @@ public static class GarageScene
         {
             gameObject.SendMessage(message);
         }
+        Object.EndFrame();
     }
 
     /// <summary>

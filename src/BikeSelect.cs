@@ -104,7 +104,7 @@ public class BikeSelect : MonoBehaviour
         // only one is shown.
         if (GameObject.FindGameObjectWithTag("Player"))
         {
-            Destroy(GameObject.FindGameObjectWithTag("Player"));
+            DestroyImmediate(GameObject.FindGameObjectWithTag("Player"));
         }
         Instantiate(bikes[currentID], spawnPoint.position, spawnPoint.rotation);
         checkMat();
@@ -926,8 +926,9 @@ public void rim()
         currentBikePrice.text = bikePrices[currentID].ToString() + " COINS";
         UpdateSelection(currentID);
         
-        // Removes the previous bike before spawning the new one at the spawn point.
-        Destroy(GameObject.FindGameObjectWithTag("Player"));     
+        // Removes the previous bike at once before spawning the new one at the spawn point, so
+        // the tag lookups that follow find only the new bike's parts.
+        DestroyImmediate(GameObject.FindGameObjectWithTag("Player"));     
         Instantiate(bikes[currentID], spawnPoint.position, spawnPoint.rotation);
         // Only an owned bike is saved as CurrentBike and can be confirmed with the selection
         // button. A locked bike is shown as a preview only.

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine), the host that loads the garage script and can't run
 // here. It holds only the members that the script, its example and its tests call, with the engine
 // behaviour that they rely on: a live scene of objects, tags, Instantiate, Destroy and PlayerPrefs.
+// As in the engine, Destroy takes effect only at the end of the frame.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,6 +13,8 @@ namespace UnityEngine
 {
     public class Object
     {
+        static readonly List<GameObject> destroyed = new List<GameObject>();
+
         public string name { get; set; }
 
         public static implicit operator bool(Object o) => o is not null;
@@ -29,11 +32,32 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Takes a game object and its children out of the scene. Null is ignored.
+        /// Takes a game object and its children out of the scene at the end of the frame. Until
+        /// then it can still be found. Null is ignored.
         /// </summary>
         public static void Destroy(Object obj)
         {
+            if (obj is GameObject gameObject)
+            {
+                destroyed.Add(gameObject);
+            }
+        }
+
+        /// <summary>
+        /// Takes a game object and its children out of the scene at once. Null is ignored.
+        /// </summary>
+        public static void DestroyImmediate(Object obj)
+        {
             (obj as GameObject)?.Remove();
+        }
+
+        /// <summary>
+        /// The engine's step after each frame: removes what Destroy was given during it.
+        /// </summary>
+        public static void EndFrame()
+        {
+            destroyed.ForEach(DestroyImmediate);
+            destroyed.Clear();
         }
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();

@@ -129,6 +129,7 @@ public class GarageTests
         garage.BuyCurrentRim();
         Assert.Equal(400, PlayerPrefs.GetInt("Coins"));
         garage.Previous();
+        GarageScene.Frame("Update");
         Assert.Equal("Rim 3|Rim 3", Rim);
     }
 
