@@ -178,6 +178,8 @@ public class GarageTests
         garage.upgrade(1);
         Assert.Equal(4750, PlayerPrefs.GetFloat("velengine5"));
         Assert.Equal(1800, PlayerPrefs.GetInt("Coins"));
+        garage.upgrade(0);
+        Assert.Equal(180, PlayerPrefs.GetFloat("Vehspeed5"));
 
         PlayerPrefs.SetInt("Coins", 1500);
         garage.upgrade(3);
