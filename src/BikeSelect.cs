@@ -73,7 +73,7 @@ public class BikeSelect : MonoBehaviour
 		}	
 
 		currentID = PlayerPrefs.GetInt("CurrentBike");
-        calculateprogreebars();
+        calculateProgressBars();
         mainMenu = FindObjectOfType<MainMenu>();
         // Hides the rim price image if the selected style is already owned for the loaded bike.
         if (PlayerPrefs.GetInt("RimPrice" + currentID.ToString() + _selectedRimIndex).Equals(4))
@@ -326,7 +326,7 @@ public class BikeSelect : MonoBehaviour
 		}
     }
 
-    void calculateprogreebars()
+    void calculateProgressBars()
     {
         // The second argument of each GetFloat is that bike's base stat, used until it is first
         // upgraded. An id outside 0 to 4 leaves the previous values in place.
@@ -836,7 +836,7 @@ public void rim()
         // SelectBike must run before checkMat and checkBodyMat, because both find their renderers
         // by tag on the newly spawned bike.
         SelectBike(currentID);
-        calculateprogreebars();
+        calculateProgressBars();
         if (PlayerPrefs.GetInt("Bike" + currentID.ToString()).Equals(4))
         {
             unlockButton.SetActive(false);
@@ -886,7 +886,7 @@ public void rim()
 		}
             
         SelectBike(currentID);
-        calculateprogreebars();
+        calculateProgressBars();
         if (PlayerPrefs.GetInt("Bike" + currentID.ToString()).Equals(4))
         {
             _lock.SetActive(false);
@@ -1299,7 +1299,7 @@ public void rim()
         }
 
         // Re-reads the stored stats and redraws the bars, so an upgrade shows at once.
-        calculateprogreebars();
+        calculateProgressBars();
 
     }
     public void addcoin()
