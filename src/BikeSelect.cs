@@ -485,7 +485,6 @@ public void rim()
 
 				rimpanel.SetActive(true);
                 _rimPriceImage.SetActive(false);
-                int a = 0;
                 for (int i = 0; i <= rimlock.Length - 1; i++)
                 {
                     print("val: " + PlayerPrefs.GetInt("RimPrice" + currentID.ToString() + (i + 1)));
