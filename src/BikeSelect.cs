@@ -953,7 +953,7 @@ public void rim()
         if (PlayerPrefs.GetInt("Bike" + currentID.ToString()) != 4)
         {
 			// If coins are short, the shop window opens instead and nothing is changed.
-			if (PlayerPrefs.GetInt("Coins")>= (bikePrices[currentID]))
+			if (PlayerPrefs.GetInt("Coins")>= bikePrices[currentID])
             {
                 _lock.SetActive(false);
                 selectionIcons.GetComponent<Button>().enabled = true;
@@ -1027,7 +1027,7 @@ public void rim()
                         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) - 1600);
                     }
                 }
-                else if ((val == 4))
+                else if (val == 4)
                 {
                     if (PlayerPrefs.GetFloat("Vehnitro1", 60) <= 80)
                     {
@@ -1078,7 +1078,7 @@ public void rim()
                         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) - 1600);
                     }
                 }
-                else if ((val == 4))
+                else if (val == 4)
                 {
                     if (PlayerPrefs.GetFloat("Vehnitro2", 80) <= 100)
                     {
@@ -1128,7 +1128,7 @@ public void rim()
                         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) - 1600);
                     }
                 }
-                else if ((val == 4))
+                else if (val == 4)
                 {
                     print("cur3" + currentID);
                     if (PlayerPrefs.GetFloat("Vehnitro3", 100) <= 130)
@@ -1182,7 +1182,7 @@ public void rim()
                         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) - 1600);
                     }
                 }
-                else if ((val == 4))
+                else if (val == 4)
                 {
                     if (PlayerPrefs.GetFloat("Vehnitro4", 130) <= 150)
                     {
@@ -1233,7 +1233,7 @@ public void rim()
                         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) - 1600);
                     }
                 }
-                else if ((val == 4))
+                else if (val == 4)
                 {
                     if (PlayerPrefs.GetFloat("Vehnitro5", 150) <= 170)
                     {
@@ -1285,7 +1285,7 @@ public void rim()
                         PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) - 200);
                     }
                 }
-                else if ((val == 4))
+                else if (val == 4)
                 {
                     if (PlayerPrefs.GetFloat("Vehnitro6", 170) <= 190)
                     {
